@@ -69,8 +69,9 @@ public static class Host
 
     static void Print(FrameworkElement page)
     {
+        var shown = Shown(page).ToList();
         foreach (var element in page.Descendants().Where(e => e.Name != null))
-            Console.WriteLine($"{element.Name}: {(Shown(page).Contains(element) ? "shown" : "hidden")}"
+            Console.WriteLine($"{element.Name}: {(shown.Contains(element) ? "shown" : "hidden")}"
                 + (element is Controls.Image { Source: { } picture } ? $", {picture.Bytes.Length} bytes" : ""));
     }
 }
