@@ -97,7 +97,7 @@ namespace ElevatedMode
 
                 // The stream is disposed after SetSource, so the bitmap must read it at that
                 // point.
-                using (FileStream fs = File.Open(photo.FullName, FileMode.Open))
+                using (FileStream fs = File.OpenRead(photo.FullName))
                 {
                     BitmapImage photoImage = null;
                     photoImage = new BitmapImage();

@@ -11,6 +11,8 @@ public class ElevatedModeTests
         File.WriteAllText(pictures + "/notes.txt", "");
         if (picture)
             File.WriteAllBytes(pictures + "/photo.PNG", new byte[1234]);
+        // Held open for reading, as by a picture viewer.
+        using var viewer = picture ? File.OpenRead(pictures + "/photo.PNG") : null;
         Environment.SetEnvironmentVariable("HOME", Path.GetDirectoryName(pictures));
         var output = new StringWriter();
         Console.SetIn(new StringReader(input));

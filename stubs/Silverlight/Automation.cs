@@ -9,8 +9,7 @@ namespace System.Runtime.InteropServices.Automation
         public static bool IsAvailable => Windows.Application.Current.HasElevatedPermissions;
 
         public static object CreateObject(string progID) => Activator.CreateInstance(
-            typeof(AutomationFactory).Assembly.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == progID)
-            ?? throw new Exception($"Failed to create an object instance for the ProgID {progID}."));
+            typeof(AutomationFactory).Assembly.GetTypes().First(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == progID));
     }
 }
 
