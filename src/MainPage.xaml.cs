@@ -99,8 +99,7 @@ namespace ElevatedMode
                 // point.
                 using (FileStream fs = File.OpenRead(photo.FullName))
                 {
-                    BitmapImage photoImage = null;
-                    photoImage = new BitmapImage();
+                    BitmapImage photoImage = new BitmapImage();
                     photoImage.SetSource(fs);
                     imgpic.Source = photoImage;
                 }
