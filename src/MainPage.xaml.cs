@@ -109,9 +109,9 @@ namespace ElevatedMode
         private void btnCalc_Click(object sender, RoutedEventArgs e)
         {
             // Disposing the dynamic releases the COM object once the process is started.
-            using (dynamic WshShData = AutomationFactory.CreateObject("WScript.Shell"))
+            using (dynamic wshShell = AutomationFactory.CreateObject("WScript.Shell"))
             {
-                WshShData.Run(@"c:\windows\system32\calc.exe");
+                wshShell.Run(@"c:\windows\system32\calc.exe");
             }
         }
         private void btnExcel_Click(object sender, RoutedEventArgs e)
