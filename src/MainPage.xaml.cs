@@ -125,8 +125,8 @@ namespace ElevatedMode
                     // Excel is made visible before filling the sheet so the user sees the values
                     // appear.
                     xlApp.Visible = true;
-                    dynamic xlWorkBook = xlApp.workbooks;
-                    xlWorkBook.Add();
+                    dynamic xlWorkBooks = xlApp.Workbooks;
+                    xlWorkBooks.Add();
                     dynamic xlWorkSheet = xlApp.ActiveSheet;
                     xlWorkSheet.Range("A1").Value = "Populated From Silverlight";
                     // Values go in as strings and Excel converts them, so the sum in A4 gives

@@ -15,8 +15,8 @@ public class Shell : IDisposable
 public class Excel : IDisposable
 {
     public bool Visible { get; set; }
-    public Workbooks workbooks { get; } = new();
-    public Worksheet ActiveSheet => workbooks.ActiveSheet;
+    public Workbooks Workbooks { get; } = new();
+    public Worksheet ActiveSheet => Workbooks.ActiveSheet;
     public void Dispose() { }
 }
 
