@@ -85,8 +85,8 @@ namespace ElevatedMode
         {
 
 
-            var pic = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-            var dir = new DirectoryInfo(pic);
+            var picturesPath = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
+            var dir = new DirectoryInfo(picturesPath);
             var myFiles = dir.EnumerateFiles();
 
             // Takes the first .jpg or .png in enumeration order; with none, the image is left
